@@ -41,6 +41,10 @@ public class Passenger_Drop02_Script : MonoBehaviour
 
         if (other.tag == "Car")
         {
+            hoodcam = GameObject.Find("Hood Camera(Clone)");
+            hoodcam.GetComponent<Animator>().Play("hoodcamera");
+
+            FindObjectOfType<level_manager>().cam.ChangeCamera();
             Car = other.GetComponentInParent<Rigidbody>();
             Car.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationZ;
 
