@@ -196,8 +196,9 @@ public class level_manager : MonoBehaviour
         soundBool = true;
         Application.LoadLevel("mainmenu");
         Time.timeScale = 1;
-        // adbool keeps the interstitial to one showing, and only if one is loaded.
-        if (adbool && admob.Admob.Instance().isInterstitialReady())
+        // adbool keeps the interstitial to one showing, and only if one is loaded and ads are
+        // locked.
+        if (adbool && PlayerPrefs.GetInt("ADSUNLOCK") != 1 && admob.Admob.Instance().isInterstitialReady())
         {
             admob.Admob.Instance().showInterstitial();
 

@@ -48,14 +48,18 @@ public class mainmenuScript : MonoBehaviour {
 	StartAppWrapper.init ();
 	StartAppWrapper.loadAd ();
 
-	// The flag is set true earlier in Start, so the splash shows on every load of this menu.
-	if(StartAppBool)
+	// The flag is set true earlier in Start, so the splash shows on every load of this menu while
+	// ads are locked.
+	if(StartAppBool && PlayerPrefs.GetInt ("ADSUNLOCK") != 1)
 		{
 			StartAppWrapper.showSplash ();
 			StartAppBool = false;
 		}
 
-   admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(280, 250), admob.AdPosition.TOP_LEFT, 0 , "ADMOB_NATIVE_BANNER_ID", "main");
+   if (PlayerPrefs.GetInt ("ADSUNLOCK") != 1)
+   {
+      admob.Admob.Instance().showNativeBannerRelative(new admob.AdSize(280, 250), admob.AdPosition.TOP_LEFT, 0 , "ADMOB_NATIVE_BANNER_ID", "main");
+   }
 	}
 	
 	// Update is called once per frame
