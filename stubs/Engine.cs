@@ -70,6 +70,9 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> Active() { return objects.Where(g => g.activeInHierarchy); }
 
+        /// <summary>The components of type T on active objects.</summary>
+        internal static IEnumerable<T> ActiveComponents<T>() { return Active().SelectMany(g => g.components).OfType<T>(); }
+
         /// <summary>Runs one frame; true when it ended by loading a scene.</summary>
         public static bool Frame()
         {
@@ -81,7 +84,7 @@ namespace UnityEngine
             }
             Triggers();
             Run("Update");
-            foreach (NavMeshAgent agent in Active().SelectMany(g => g.components).OfType<NavMeshAgent>().ToList())
+            foreach (NavMeshAgent agent in ActiveComponents<NavMeshAgent>().ToList())
             {
                 if (agent.enabled && agent.destination.HasValue)
                 {
@@ -152,7 +155,7 @@ namespace UnityEngine
 
         static bool Due(Pending p) { return p.due <= clock + 1e-6; }
 
-        static List<MonoBehaviour> Behaviours() { return Active().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList(); }
+        static List<MonoBehaviour> Behaviours() { return ActiveComponents<MonoBehaviour>().ToList(); }
 
         static void Run(string method)
         {
@@ -175,7 +178,7 @@ namespace UnityEngine
         /// <summary>An enabled collider within 1 unit of an enabled trigger of another object, neither inside the other, enters it once.</summary>
         static void Triggers()
         {
-            List<Collider> colliders = Active().SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled).ToList();
+            List<Collider> colliders = ActiveComponents<Collider>().Where(c => c.enabled).ToList();
             HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
             foreach (Collider trigger in colliders.Where(c => c.isTrigger))
             {

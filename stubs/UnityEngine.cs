@@ -64,7 +64,7 @@ namespace UnityEngine
         /// <summary>The first component of type T on an active object.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {
-            return Engine.Active().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return Engine.ActiveComponents<T>().FirstOrDefault();
         }
 
         public override string ToString() { return name; }
