@@ -112,7 +112,10 @@ public class level_manager : MonoBehaviour
         if (timer < 1)
         {
             failPanel.SetActive(true);
-            map = GameObject.Find("map");
+            if (map == null)
+            {
+                map = GameObject.Find("map");
+            }
             map.SetActive(false);
 
             // The fallback order is Heyzap, then Unity Ads, then StartApp. Each branch clears

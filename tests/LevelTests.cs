@@ -26,6 +26,7 @@ public class LevelTests
         Assert.Contains("Heyzap: interstitial shown", failed);
         Assert.Contains("Admob: banner failleft shown", failed);
         Assert.Contains("Admob: native banner faillarger shown", failed);
+        Assert.Equal("", game.Errors);
     }
 
     [Fact]
