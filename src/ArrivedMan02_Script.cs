@@ -15,7 +15,7 @@ public class ArrivedMan02_Script : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if(nextManScript.ArrivedManface)
+        if(nextManScript.ArrivedManface02)
         {
             transform.LookAt(Taxi);
         }

@@ -47,7 +47,7 @@ public class Man_pickUp02_Script : MonoBehaviour {
         Man.GetComponent<Animator>().enabled = false;
         DropBool = Father02 = true;
         Drop_Point02.SetActive(true);
-        // Makes the arrived passengers face their destination rather than the taxi.
+        // Makes the first arrived passenger face his destination rather than the taxi.
         nextManScript.ArrivedManface = false;
         fathernum++;
         Invoke("UnFreeze", 3.5f);

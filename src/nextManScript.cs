@@ -49,7 +49,7 @@ public class nextManScript : MonoBehaviour {
 		if (other.tag == "banda02") 
 		{
 			Passenger_Drop02_Script.ArrMan02bool = false;
-			ArrivedManface = true;
+			ArrivedManface02 = true;
 			Arrman02 = GameObject.Find ("ArrivedMan02");
 			Arrman02.GetComponent<Animation> ().enabled = false;
 			Arrman02.transform.parent = null;

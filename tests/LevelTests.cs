@@ -152,7 +152,8 @@ public class LevelTests
         Assert.Contains("iconShown=False", drop);
 
         string arrived = game.Play("wait 4.1; show ArrivedMan02; show taxi; show RCC_Camera");
-        Assert.Contains("ArrivedMan02: active True, position (40.00, 0.00, -4.", arrived);
+        Assert.Contains("ArrivedMan02: active True, position (40.00, 0.00, -4.02), facing (0.00, 0.00, 1.00)", arrived);
+        Assert.True(nextManScript.ArrivedManface02);
         Assert.Contains("Animation: enabled=False", arrived);
         Assert.Contains("constraints=None", arrived);
         Assert.Contains("view=TPS", arrived);
