@@ -50,11 +50,11 @@ public class waypoint : MonoBehaviour
 
                 else
                 {
-                    // Needs at least three waypoints; steps back 2, 1, 0, then clears back so
-                    // travel resumes forward.
-                    if (waypoints[num] == waypoints[2])
+                    // Steps back one point at a time down to 0, then clears back so travel
+                    // resumes forward.
+                    if (num >= 2)
                     {
-                        num = 1;
+                        num--;
                     }
 
                     else if (waypoints[num] == waypoints[1])

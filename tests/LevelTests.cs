@@ -223,5 +223,14 @@ public class LevelTests
         string[] seen = route.Split('\n').Where(l => l.StartsWith("traffic_car")).ToArray();
         Assert.Equal(new[] { "(1.00", "(1.00", "(-1.00", "(-1.00", "(1.00" }, seen.Select(l => l.Split("facing ")[1].Split(',')[0]));
         Assert.Equal(new[] { 10, 30, 30, 10, 10 }, seen.Select(l => (int)Math.Round(float.Parse(l.Split("position (")[1].Split(',')[0], CultureInfo.InvariantCulture) / 10) * 10));
+
+        // A longer path turns back at its last point too.
+        game.Play("click Onreplay");
+        GameObject fourth = new GameObject("waypoint4");
+        fourth.transform.position = new Vector3(60, 0, 20);
+        waypoint traffic = GameObject.Find("traffic_car").GetComponent<waypoint>();
+        traffic.waypoints = traffic.waypoints.Append(fourth).ToArray();
+        string back = game.Play("wait 16; show traffic_car");
+        Assert.Contains("traffic_car: active True, position (39.70, 0.00, 20.00), facing (-1.00", back);
     }
 }
