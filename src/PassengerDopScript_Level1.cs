@@ -66,7 +66,7 @@ public class PassengerDopScript_Level1 : MonoBehaviour
             Car.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePosition | RigidbodyConstraints.FreezeRotationZ;
 
             door = GameObject.FindGameObjectWithTag("Animator");
-            door.GetComponent<Animator>().Play("");
+            door.GetComponent<Animator>().Play("porche_door");
 
             Invoke("ArrivedMan", 2);
 
