@@ -52,7 +52,7 @@ public class Passenger_Drop02_Script : MonoBehaviour
             door.GetComponent<Animator>().Play("new_Taxi_door");
 
 
-            if (Application.loadedLevelName != "1" || Application.loadedLevelName != "2")
+            if (Application.loadedLevelName != "Level1" && Application.loadedLevelName != "Level2")
             {
                 // Turning on the pickup point and passenger here makes a new pickup appear while
                 // the door is still open.
@@ -83,7 +83,7 @@ public class Passenger_Drop02_Script : MonoBehaviour
             door = GameObject.FindGameObjectWithTag("Animator");
             door.GetComponent<Animator>().Play("porche_door");
 
-            if (Application.loadedLevelName != "1" || Application.loadedLevelName != "2")
+            if (Application.loadedLevelName != "Level1" && Application.loadedLevelName != "Level2")
             {
                 pickPoint2.SetActive(true);
                 man2.SetActive(true);

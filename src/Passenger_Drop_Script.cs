@@ -61,7 +61,7 @@ public class Passenger_Drop_Script : MonoBehaviour
             door = GameObject.FindGameObjectWithTag("Animator");
             door.GetComponent<Animator>().Play("new_Taxi_door");
 
-            if (Application.loadedLevelName != "1" || Application.loadedLevelName != "2")
+            if (Application.loadedLevelName != "Level1" && Application.loadedLevelName != "Level2")
             {
                 // Turning on pickPoint02 and man02 here makes the next pickup appear during the
                 // drop-off.
@@ -93,7 +93,7 @@ public class Passenger_Drop_Script : MonoBehaviour
             door = GameObject.FindGameObjectWithTag("Animator");
             door.GetComponent<Animator>().Play("porche_door");
 
-            if (Application.loadedLevelName != "1" || Application.loadedLevelName != "2")
+            if (Application.loadedLevelName != "Level1" && Application.loadedLevelName != "Level2")
             {
                 pickPoint02.SetActive(true);
                 man02.SetActive(true);
