@@ -45,8 +45,8 @@ namespace UnityEngine
         /// <summary>Forgets the scenes and all state, as a fresh start of the program.</summary>
         public static void Reset()
         {
-            objects.Clear(); doomed.Clear(); invokes.Clear(); coroutines.Clear(); scenes.Clear();
-            started.Clear(); reported.Clear(); contacts.Clear();
+            ClearScene();
+            scenes.Clear(); reported.Clear();
             pendingScene = null;
             clock = 0;
             Time.timeScale = 1;
@@ -200,13 +200,19 @@ namespace UnityEngine
             contacts = touching;
         }
 
+        /// <summary>Forgets the loaded scene's objects and everything that runs on them.</summary>
+        static void ClearScene()
+        {
+            objects.Clear(); doomed.Clear(); invokes.Clear(); coroutines.Clear(); started.Clear(); contacts.Clear();
+        }
+
         static bool LoadPending()
         {
             if (pendingScene == null) return false;
             int index = pendingScene.Value;
             pendingScene = null;
             foreach (GameObject o in objects) o.destroyed = true;
-            objects.Clear(); doomed.Clear(); invokes.Clear(); coroutines.Clear(); started.Clear(); contacts.Clear();
+            ClearScene();
             Application.loadedLevel = index;
             Application.loadedLevelName = scenes[index].Key;
             scenes[index].Value();
