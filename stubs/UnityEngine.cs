@@ -259,12 +259,18 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.txt";
+        static string readFrom;
+        static Dictionary<string, string> prefs;
 
+        /// <summary>The file is read once per working directory; SetInt keeps it written.</summary>
         static Dictionary<string, string> Read()
         {
-            if (!File.Exists(FileName)) return new Dictionary<string, string>();
-            return File.ReadAllLines(FileName).Select(l => l.Split('=', 2)).Where(p => p.Length == 2)
-                .ToDictionary(p => p[0], p => p[1]);
+            string path = Path.GetFullPath(FileName);
+            if (path == readFrom) return prefs;
+            readFrom = path;
+            prefs = !File.Exists(path) ? new Dictionary<string, string>() : File.ReadAllLines(path).Select(l => l.Split('=', 2))
+                .Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+            return prefs;
         }
 
         public static int GetInt(string key)
