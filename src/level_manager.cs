@@ -59,7 +59,7 @@ public class level_manager : MonoBehaviour
         // isInterstitialReady is true.
         admob.Admob.Instance().initAdmob("ADMOB_BANNER_ID_GAME", "ADMOB_INTERSTITIAL_ID");
         admob.Admob.Instance().loadInterstitial();
-        Heyzap.HeyzapAds.Start("HEYZAP_PUBLISHER_ID", 0);
+        Heyzap.HeyzapAds.Start("HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
         Heyzap.HZInterstitialAd.Fetch();
         Advertisement.Initialize("UNITY_ADS_GAME_ID");
         StartApp.StartAppWrapper.init();
