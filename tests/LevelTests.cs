@@ -1,4 +1,4 @@
-// Jobs 8-16: the level, its passengers and its traffic, played through the example.
+// The level, its passengers and its traffic, played through the example.
 using System;
 using System.Globalization;
 using System.Linq;

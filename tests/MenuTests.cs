@@ -1,4 +1,4 @@
-// Jobs 1-7: the main menu and the level selection, played through the example.
+// The main menu and the level selection, played through the example.
 using admob;
 using UnityEngine;
 using Xunit;
